@@ -1,0 +1,48 @@
+using UnityEngine;
+
+public class DeviceOrientForMainScreen : MonoBehaviour {
+
+
+	bool PortraitFlag;
+	/// <summary>
+	/// Same flag scheme as DeviceOrient: assumes a landscape start.
+	/// </summary>
+	bool LandScapeFlag = true;
+	bool ShouldOrient = true;
+	public GameObject LoadingWheel;
+	public Sprite LandScapeSprite;
+	public Sprite PortraitSprite;
+	void Start ()
+		{
+
+		}
+		void LateUpdate ()
+		{
+				if (Screen.height > Screen.width && !PortraitFlag && ShouldOrient) {
+						PortraitFlag = true;
+						LandScapeFlag = false;
+						Debug.Log ("PortraitMode");
+					    PortraitOrient();
+				} else if (Screen.width > Screen.height && !LandScapeFlag && ShouldOrient) {
+						LandScapeFlag = true;
+						PortraitFlag = false;
+					    LandScapeOrient();
+				}			
+		}
+		void PortraitOrient ()
+		{
+		GetComponent<SpriteRenderer>().sprite = PortraitSprite;
+		// 0.6 × 1.66 = 0.996, so each round trip shrinks the sprite slightly; the wheel's 0.5 × 2
+		// returns exactly.
+		transform.localScale *=.6f;
+		LoadingWheel.transform.localScale *= .5f;
+		}
+		void LandScapeOrient ()
+		{
+		GetComponent<SpriteRenderer>().sprite = LandScapeSprite;
+		transform.localScale *=1.66f;
+		LoadingWheel.transform.localScale *= 2f;
+		}
+
+
+}

@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class ExtraLifeButtonBehaviour : MonoBehaviour
+{
+
+    #region OnButtonPress()
+    void OnButtonPress()
+    {
+    }
+    #endregion
+}
