@@ -15,6 +15,7 @@ public class DestroyObjectAfterCertainTime : MonoBehaviour
         yield return new WaitForSeconds(WaitingTime);
         foreach (GameObject Obj in ObjectsToDestroy)
         {
+            Destroy(Obj);
         }
     }
 }

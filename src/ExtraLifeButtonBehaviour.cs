@@ -6,6 +6,7 @@ public class ExtraLifeButtonBehaviour : MonoBehaviour
     #region OnButtonPress()
     void OnButtonPress()
     {
+        GameManager.instance.ExtraLife();
     }
     #endregion
 }

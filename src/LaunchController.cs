@@ -69,9 +69,11 @@ public class LaunchController : MonoBehaviour
             PlayerPrefs.SetInt("MobileDevice", 0);
             PlayerPrefs.Save();
         }
-
-        PlayerPrefs.SetInt("MobileDevice", 1);
-        PlayerPrefs.Save();
+        else
+        {
+            PlayerPrefs.SetInt("MobileDevice", 1);
+            PlayerPrefs.Save();
+        }
 
         //Vunge ID
         Vungle.init(vungleIDs.IdForAndroid, vungleIDs.IdForApple);

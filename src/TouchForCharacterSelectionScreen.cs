@@ -254,7 +254,7 @@ public class TouchForCharacterSelectionScreen : MonoBehaviour
             Lock.SetActive(true);
             PlayButtonTex.guiTexture.texture = PlayButtonTextureOff;
             // For count 3 this shows 3*0.99 + 2*0.01 = 2.99 " $ /", and 300 Coin below.
-            UnlockText.text = (count * 0.99) + ((count-1) * 0.01) + " $ /";
+            UnlockText.text = ((count * 0.99) + ((count-1) * 0.01)).ToString("0.##") + " $ /";
             UnlockText1.text = (count * 100) + " Coin";
             UnlockText.gameObject.SetActive(true);
             UnlockText1.gameObject.SetActive(true);
