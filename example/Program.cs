@@ -88,8 +88,9 @@ public static class Program
 	static void Hit(GameObject target, GameObject other)
 	{
 		target.SendMessage("OnCollisionEnter", new Collision { gameObject = other });
-		if (other.GetComponent<Collider>())
-			target.SendMessage("OnTriggerEnter", other.GetComponent<Collider>());
+		Collider collider = other.GetComponent<Collider>();
+		if (collider)
+			target.SendMessage("OnTriggerEnter", collider);
 	}
 
 	static GameObject Named(string name, bool active)

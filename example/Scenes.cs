@@ -73,12 +73,11 @@ public static class Scenes
 		selection.AllCharactersHolder = holder;
 		selection.NormalSize = new Vector3(0.0246f, 0.0178f, 0.0309f);
 		selection.BigSize = new Vector3(0.0369f, 0.0267f, 0.0463f);
-		selection.Name = Text("Name", screen, 30);
-		selection.Lock = Make("Lock", screen.transform, Vector3.zero);
-		selection.Lock.SetActive(false);
-		selection.UnlockText = Text("UnlockText", screen, 30);
-		selection.UnlockText1 = Text("UnlockText1", screen, 30);
-		selection.NotEnoughCoin = Text("NotEnoughCoin", screen, 30);
+		selection.Name = Text("Name", screen.transform, 30);
+		selection.Lock = Inactive("Lock", screen.transform);
+		selection.UnlockText = Text("UnlockText", screen.transform, 30);
+		selection.UnlockText1 = Text("UnlockText1", screen.transform, 30);
+		selection.NotEnoughCoin = Text("NotEnoughCoin", screen.transform, 30);
 		selection.NotEnoughCoin.gameObject.SetActive(false);
 		selection.FontsToResize = new[] { selection.Name, selection.UnlockText, selection.UnlockText1 };
 		selection.TopScore = topScore;
@@ -102,9 +101,9 @@ public static class Scenes
 		manager.PlayerComponent = playerComponent;
 		manager.PlayerMother = Make("PlayerMother", null, new Vector3(182.5634f, -256.2253f, 80.89f));
 		manager.Shadow = Make("Shadow", manager.PlayerMother.transform, new Vector3(0, -1.4f, 0));
-		manager.GroundExplosion = Inactive("GroundExplosion");
-		manager.GasLeak = Inactive("GasLeak");
-		manager.WaterSplash = Inactive("WaterSplash");
+		manager.GroundExplosion = Inactive("GroundExplosion", null);
+		manager.GasLeak = Inactive("GasLeak", null);
+		manager.WaterSplash = Inactive("WaterSplash", null);
 		manager.Rocket = Make("Rocket", null, new Vector3(0, -250f, 100f));
 		manager.CrossyBelrenix = title;
 		manager.GreyScreen = Make("GreyScreen", null, Vector3.zero);
@@ -119,7 +118,7 @@ public static class Scenes
 		manager.CurrentScore = Text("CurrentScore", null, 40);
 		manager.CurrentScore.gameObject.SetActive(false);
 
-		manager.TouchGUI = Inactive("TouchGUI");
+		manager.TouchGUI = Inactive("TouchGUI", null);
 		FirstTouch firstTouch = manager.TouchGUI.AddComponent<FirstTouch>();
 		firstTouch.Hand = Make("Hand", null, Vector3.zero);
 		firstTouch.CrossyBelrenix = title;
@@ -135,10 +134,10 @@ public static class Scenes
 		play.ObjectsToDisable = new[] { screen };
 
 		//The dead screen
-		manager.GUIWindow = Inactive("GUIWindow");
+		manager.GUIWindow = Inactive("GUIWindow", null);
 		GUIManager gui = manager.GUIWindow.AddComponent<GUIManager>();
-		gui.TopMidBottomGUI = new[] { Panel("TopPanel", manager.GUIWindow), Panel("MidPanel", manager.GUIWindow), Panel("BottomPanel", manager.GUIWindow) };
-		gui.PhotoFrame = Panel("PhotoFrame", manager.GUIWindow);
+		gui.TopMidBottomGUI = new[] { Inactive("TopPanel", manager.GUIWindow.transform), Inactive("MidPanel", manager.GUIWindow.transform), Inactive("BottomPanel", manager.GUIWindow.transform) };
+		gui.PhotoFrame = Inactive("PhotoFrame", manager.GUIWindow.transform);
 		gui.LeaderBoard = Make("LeaderBoard", manager.GUIWindow.transform, Vector3.zero);
 		Make("ExtraLife", manager.GUIWindow.transform, Vector3.zero).AddComponent<ExtraLifeButtonBehaviour>();
 
@@ -155,7 +154,7 @@ public static class Scenes
 		coinBox.AddComponent<BoxCollider>();
 		CoinCollector coins = coinBox.AddComponent<CoinCollector>();
 		coins.CoinMesh = Make("CoinMesh", coinBox.transform, Vector3.zero);
-		coins.CoinCollectionAnim = Inactive("CoinCollectionAnim");
+		coins.CoinCollectionAnim = Inactive("CoinCollectionAnim", null);
 		coins.CoinCollectionAnim.transform.position = new Vector3(0.5f, 0.5f, 1f);
 		Make("Coin", coinBox.transform, Vector3.zero).AddComponent<CoinSelfDestruct>();
 		Make("Car", null, new Vector3(160f, -256.2253f, 56.6f)).tag = "Car";
@@ -203,23 +202,16 @@ public static class Scenes
 		return go;
 	}
 
-	static GameObject Inactive(string name)
+	static GameObject Inactive(string name, Transform parent)
 	{
-		GameObject go = Make(name, null, Vector3.zero);
+		GameObject go = Make(name, parent, Vector3.zero);
 		go.SetActive(false);
 		return go;
 	}
 
-	static GameObject Panel(string name, GameObject window)
+	static GUIText Text(string name, Transform parent, int fontSize)
 	{
-		GameObject panel = Make(name, window.transform, Vector3.zero);
-		panel.SetActive(false);
-		return panel;
-	}
-
-	static GUIText Text(string name, GameObject parent, int fontSize)
-	{
-		GUIText text = Make(name, parent == null ? null : parent.transform, Vector3.zero).AddComponent<GUIText>();
+		GUIText text = Make(name, parent, Vector3.zero).AddComponent<GUIText>();
 		text.fontSize = fontSize;
 		return text;
 	}

@@ -17,11 +17,17 @@ public class GameTests
 			Program.Do(line);
 	}
 
-	//Scene "0" for one frame, which loads scene "1", then a second of it
-	static void StartGame(params string[] lines)
+	//Scene "0", built but not yet run
+	static void Launch()
 	{
 		Host.Reset();
 		Scenes.Launch();
+	}
+
+	//Scene "0" for one frame, which loads scene "1", then a second of it
+	static void StartGame(params string[] lines)
+	{
+		Launch();
 		Run("wait 1");
 		Run(lines);
 	}
@@ -46,8 +52,7 @@ public class GameTests
 	[Fact]
 	public void Launch_StoresSettingsAndAdOrder()
 	{
-		Host.Reset();
-		Scenes.Launch();
+		Launch();
 		Host.Step();
 		Assert.Equal(1, PlayerPrefs.GetInt("UnityPro"));
 		Assert.Equal(1, PlayerPrefs.GetInt("MobileDevice"));
@@ -62,8 +67,7 @@ public class GameTests
 	[Fact]
 	public void Launch_OnDesktop_StoresNoMobileAndKeepsOrderAndRepeats()
 	{
-		Host.Reset();
-		Scenes.Launch();
+		Launch();
 		LaunchController controller = Find("LaunchController").GetComponent<LaunchController>();
 		controller.desktop = true;
 		controller.AdCascadeOrder = new[] { LaunchController.Network.Vungle, LaunchController.Network.HeyZap, LaunchController.Network.UnityAds, LaunchController.Network.Vungle };
@@ -75,8 +79,7 @@ public class GameTests
 	[Fact]
 	public void Loading_LoadsGameAndLiftsGreyScreen_LoadingSpriteTurns()
 	{
-		Host.Reset();
-		Scenes.Launch();
+		Launch();
 		GameObject loading = Find("Loading"), wheel = Find("LoadingWheel");
 		Run("screen 720 1280");
 		Host.Step();
@@ -119,8 +122,7 @@ public class GameTests
 	[Fact]
 	public void Browse_FourthCharacterPrice_ReadsTwoDecimals()
 	{
-		Host.Reset();
-		Scenes.Launch();
+		Launch();
 		Host.Step();
 		new GameObject("Bear").AddComponent<Animator>().transform.parent = Find("AllCharacters").transform;
 		Run("wait 0.5", "swipe TouchCharacterGUI -70 0", "swipe TouchCharacterGUI -70 0", "swipe TouchCharacterGUI -70 0");
@@ -141,9 +143,8 @@ public class GameTests
 	[Fact]
 	public void PlayButton_UnlocksWithEnoughCoins_ElsePurchaseAnswersUnpaid()
 	{
-		Host.Reset();
+		Launch();
 		PlayerPrefs.SetInt("TotalCoins", 150);
-		Scenes.Launch();
 		Run("wait 1", "swipe TouchCharacterGUI -70 0", "click PlayButtonChar", "wait 0.5");
 		Assert.Equal("Successfully Unlocked", Text("NotEnoughCoin"));
 		Assert.Equal(50, PlayerPrefs.GetInt("TotalCoins"));
