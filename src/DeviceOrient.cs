@@ -63,9 +63,8 @@ public class DeviceOrient : MonoBehaviour
 		{
 				foreach (GameObject go in AllGuiTextures) {
 						if (go) {
-								// Portrait and landscape factors are near inverses (1.25 × 0.8 =
-								// 1, 0.6 × 1.66666 ≈ 1), so repeated flips keep the scale nearly
-								// stable.
+								// Portrait and landscape factors are inverses (1.25 and 0.8, 0.6
+								// and 1 / 0.6), so repeated flips keep the scale stable.
 								go.transform.localScale = new Vector3 (go.transform.localScale.x * 1.25f, go.transform.localScale.y * 0.6f, go.transform.localScale.z);
 						}
 				}
@@ -91,7 +90,7 @@ public class DeviceOrient : MonoBehaviour
 		{
 				foreach (GameObject go in AllGuiTextures) {
 						if (go) {
-								go.transform.localScale = new Vector3 (go.transform.localScale.x * 0.8f, go.transform.localScale.y * 1.66666f, go.transform.localScale.z);
+								go.transform.localScale = new Vector3 (go.transform.localScale.x * 0.8f, go.transform.localScale.y * (1f / 0.6f), go.transform.localScale.z);
 						}
 				}
 				foreach (GameObject go in ObjToFixZ) {

@@ -32,15 +32,13 @@ public class DeviceOrientForMainScreen : MonoBehaviour {
 		void PortraitOrient ()
 		{
 		GetComponent<SpriteRenderer>().sprite = PortraitSprite;
-		// 0.6 × 1.66 = 0.996, so each round trip shrinks the sprite slightly; the wheel's 0.5 × 2
-		// returns exactly.
 		transform.localScale *=.6f;
 		LoadingWheel.transform.localScale *= .5f;
 		}
 		void LandScapeOrient ()
 		{
 		GetComponent<SpriteRenderer>().sprite = LandScapeSprite;
-		transform.localScale *=1.66f;
+		transform.localScale *=1f / .6f;
 		LoadingWheel.transform.localScale *= 2f;
 		}
 
