@@ -7,8 +7,7 @@ public class CoinSelfDestruct : MonoBehaviour {
 	IEnumerator Start ()
 	{
 		// Random lifetime staggers when loose coins disappear.
-		float Rand = Random.Range (0.75f, 3.2f);
-		yield return new WaitForSeconds(Rand);
+		yield return new WaitForSeconds(Random.Range (0.75f, 3.2f));
 		Destroy(gameObject);
 	}
 }

@@ -6,18 +6,16 @@ public class GUITextReSizing : MonoBehaviour
 	//wiill resize as per the screen size first time
 		void Awake ()
 		{
-				int TempSize = guiText.fontSize; 
 				// Scales the font linearly with screen width against 689 px; at 1378 px a size of
 				// 20 becomes 40.
-				guiText.fontSize = (int)(TempSize * ((float)Screen.width / 689.0f));
+				guiText.fontSize = (int)(guiText.fontSize * (Screen.width / 689.0f));
 		}
 	//will be called if someone wants to resize as per screen.
 
 		public void Resize ()
 		{
 				// Scales from the current size, so each call compounds on the previous one.
-				int TempSize = guiText.fontSize; 
-				guiText.fontSize = (int)(TempSize * ((float)Screen.width / 689.0f));
+				guiText.fontSize = (int)(guiText.fontSize * (Screen.width / 689.0f));
 		}
 	
 	

@@ -120,7 +120,7 @@ public class TouchForCharacterSelectionScreen : MonoBehaviour
         PosStore = 0;
         lastpos = 0;
         count += 1;
-        GameObject Sound = Instantiate(SwipeSound,Vector3.zero,Quaternion.identity) as GameObject;
+        Instantiate(SwipeSound,Vector3.zero,Quaternion.identity);
         if (count <= AllCharacters.Count - 1)
         {
             
@@ -197,7 +197,7 @@ public class TouchForCharacterSelectionScreen : MonoBehaviour
     void RightSwipe()
     {
         fst = true;
-        GameObject Sound = Instantiate(SwipeSound, Vector3.zero, Quaternion.identity) as GameObject;
+        Instantiate(SwipeSound, Vector3.zero, Quaternion.identity);
         PosStore = 0;
         lastpos = 0;
         count -= 1;
@@ -296,10 +296,10 @@ public class TouchForCharacterSelectionScreen : MonoBehaviour
         NotEnoughCoin.gameObject.SetActive(true);
         if (isCoin)
         {
-            int CoinsSpent = (PlayerPrefs.GetInt("TotalCoins"));
+            int CoinsSpent = PlayerPrefs.GetInt("TotalCoins");
             // Deducts the same count*100 that CheckLock set as CoinNeeded, so count must still be
             // the index being unlocked.
-            CoinsSpent -= (count * 100);
+            CoinsSpent -= count * 100;
             PrizeAndCoinManager.instance.TotalCoins = CoinsSpent;
             PlayerPrefs.SetInt("TotalCoins", CoinsSpent);
         }
