@@ -6,7 +6,7 @@ using System.Collections;
 /// Coin that pays out once on player contact, then respawns after a fixed delay.
 /// </summary>
 public class CoinCollector : MonoBehaviour {
-	bool flag;
+	bool Collected;
 	public GameObject CoinCollectionAnim;
 	bool CoinAnim;
 	Vector3 CoinCollectionInitial;
@@ -20,9 +20,9 @@ public class CoinCollector : MonoBehaviour {
 	void OnCollisionEnter(Collision coll)
 	{
 		
-		// flag blocks repeat payouts until the respawn coroutine clears it, even if the collider
-		// fires again.
-		if (coll.gameObject.tag == "Player" && flag == false)
+		// Collected blocks repeat payouts until the respawn coroutine clears it, even if the
+		// collider fires again.
+		if (coll.gameObject.tag == "Player" && Collected == false)
 		{
 			// In portrait the effect is squashed to half its original height; landscape restores
 			// the height read at Start.
@@ -35,7 +35,7 @@ public class CoinCollector : MonoBehaviour {
 				CoinCollectionAnim.transform.localScale = new Vector3(CoinCollectionAnim.transform.localScale.x,YSize,CoinCollectionAnim.transform.localScale.z);
 			}
 			SoundManager.instance.PlayCoinSound();
-			flag = true;
+			Collected = true;
 			CoinMesh.SetActive(false);
 			CoinCollectionAnim.SetActive(true);
 			// Collider and mesh go off together so the coin is untouchable while hidden.
@@ -52,7 +52,7 @@ public class CoinCollector : MonoBehaviour {
 		yield return new WaitForSeconds(2.5f);
 		PrizeAndCoinManager.instance.CoinBoxCollected ();
 		yield return new WaitForSeconds(15.5f);
-		flag = false;
+		Collected = false;
 		CoinMesh.SetActive(true);
 		GetComponent<BoxCollider>().enabled = true;
 	}

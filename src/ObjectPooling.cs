@@ -23,10 +23,10 @@ public class ObjectPooling : MonoBehaviour
     void OnTriggerEnter(Collider coll)
     {
         CurrentObject = coll.gameObject;
-        TransformParent();
+        MoveAhead();
     }
 
-    private void TransformParent()
+    private void MoveAhead()
     {
         // Jumps the piece 264 units forward in local z so the track repeats ahead.
         CurrentObject.transform.localPosition = CurrentObject.transform.localPosition + new Vector3(0, 0, 264);

@@ -35,7 +35,7 @@ public class TouchForCharacterSelectionScreen : MonoBehaviour
     public GUIText NotEnoughCoin;
     bool isTouchCount = true;
     bool fst = true;
-    bool flag = true;
+    bool isUnlocked = true;
     public GUITexture PlayButtonTex;
     public Texture PlayButtonTextureOn;
     public Texture PlayButtonTextureOff;
@@ -59,9 +59,9 @@ public class TouchForCharacterSelectionScreen : MonoBehaviour
         {
             CreateTheCharacterList();
         }
-        foreach (GUIText i in FontsToResize)
+        foreach (GUIText t in FontsToResize)
         {
-            i.gameObject.SetActive(false);
+            t.gameObject.SetActive(false);
         }
         // Name is turned back on after the loop, so it stays visible even if it is listed in
         // FontsToResize.
@@ -124,8 +124,8 @@ public class TouchForCharacterSelectionScreen : MonoBehaviour
         if (count <= AllCharacters.Count - 1)
         {
             
-            // CheckLock must run before SelectionProcess. It sets flag for the new index, so a
-            // locked character is never saved as CurrentCharacterIndex.
+            // CheckLock must run before SelectionProcess. It sets isUnlocked for the new index, so
+            // a locked character is never saved as CurrentCharacterIndex.
             CheckLock();
             SelectionProcess();            
 
@@ -229,7 +229,7 @@ public class TouchForCharacterSelectionScreen : MonoBehaviour
     }
     void SelectionProcess()
     {
-        if (flag)
+        if (isUnlocked)
             PlayerPrefs.SetInt("CurrentCharacterIndex", count);
         
         Name.text = AllCharacters[count].gameObject.name;        
@@ -241,7 +241,7 @@ public class TouchForCharacterSelectionScreen : MonoBehaviour
         // the character's GameObject name, so names must be unique.
         if (PlayerPrefs.GetString(AllCharacters[count].name) == "Open" || count == 0)
         {
-            flag = true;
+            isUnlocked = true;
             Lock.SetActive(false);
             PlayButtonTex.guiTexture.texture = PlayButtonTextureOn;
             UnlockText.gameObject.SetActive(false);
@@ -250,7 +250,7 @@ public class TouchForCharacterSelectionScreen : MonoBehaviour
         }
         else
         {
-            flag = false;
+            isUnlocked = false;
             Lock.SetActive(true);
             PlayButtonTex.guiTexture.texture = PlayButtonTextureOff;
             // For count 3 this shows 3*0.99 + 2*0.01 = 2.99 " $ /", and 300 Coin below.
@@ -331,10 +331,10 @@ public class TouchForCharacterSelectionScreen : MonoBehaviour
                 AllCharacters.Add(AllCharactersHolder.transform.GetChild(i).gameObject);
             }
         }
-        foreach (GameObject WorldPos in AllCharacters)
+        foreach (GameObject Character in AllCharacters)
         {
-            WorldPos.transform.localPosition = new Vector3(xPos, WorldPos.transform.localPosition.y, WorldPos.transform.localPosition.z);
-            WorldPos.transform.localScale = theScale;
+            Character.transform.localPosition = new Vector3(xPos, Character.transform.localPosition.y, Character.transform.localPosition.z);
+            Character.transform.localScale = theScale;
             xPos -= 0.05f;
         }
     }
