@@ -6,8 +6,9 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 /// <summary>
-/// One test a job, then the rules that the jobs rest on, all through the example's scenes and
-/// commands. The engine stand-in is one shared host, so the tests run one at a time.
+/// A test for each thing the game does, then the rules that those rest on, all through the
+/// example's scenes and commands. The engine stand-in is one shared host, so the tests run one at
+/// a time.
 /// </summary>
 public class GameTests
 {
