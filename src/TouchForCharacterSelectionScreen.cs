@@ -35,7 +35,7 @@ public class TouchForCharacterSelectionScreen : MonoBehaviour
     public GUIText NotEnoughCoin;
     bool isTouchCount = true;
     bool fst = true;
-    bool isUnlocked = true;
+    bool flag = true;
     public GUITexture PlayButtonTex;
     public Texture PlayButtonTextureOn;
     public Texture PlayButtonTextureOff;
@@ -124,8 +124,8 @@ public class TouchForCharacterSelectionScreen : MonoBehaviour
         if (count <= AllCharacters.Count - 1)
         {
             
-            // CheckLock must run before SelectionProcess. It sets isUnlocked for the new index, so
-            // a locked character is never saved as CurrentCharacterIndex.
+            // CheckLock must run before SelectionProcess. It sets flag for the new index, so a
+            // locked character is never saved as CurrentCharacterIndex.
             CheckLock();
             SelectionProcess();            
 
@@ -229,7 +229,7 @@ public class TouchForCharacterSelectionScreen : MonoBehaviour
     }
     void SelectionProcess()
     {
-        if (isUnlocked)
+        if (flag)
             PlayerPrefs.SetInt("CurrentCharacterIndex", count);
         
         Name.text = AllCharacters[count].gameObject.name;        
@@ -241,7 +241,7 @@ public class TouchForCharacterSelectionScreen : MonoBehaviour
         // the character's GameObject name, so names must be unique.
         if (PlayerPrefs.GetString(AllCharacters[count].name) == "Open" || count == 0)
         {
-            isUnlocked = true;
+            flag = true;
             Lock.SetActive(false);
             PlayButtonTex.guiTexture.texture = PlayButtonTextureOn;
             UnlockText.gameObject.SetActive(false);
@@ -250,7 +250,7 @@ public class TouchForCharacterSelectionScreen : MonoBehaviour
         }
         else
         {
-            isUnlocked = false;
+            flag = false;
             Lock.SetActive(true);
             PlayButtonTex.guiTexture.texture = PlayButtonTextureOff;
             // For count 3 this shows 3*0.99 + 2*0.01 = 2.99 " $ /", and 300 Coin below.
@@ -296,10 +296,10 @@ public class TouchForCharacterSelectionScreen : MonoBehaviour
         NotEnoughCoin.gameObject.SetActive(true);
         if (isCoin)
         {
-            int CoinsSpent = PlayerPrefs.GetInt("TotalCoins");
+            int CoinsSpent = (PlayerPrefs.GetInt("TotalCoins"));
             // Deducts the same count*100 that CheckLock set as CoinNeeded, so count must still be
             // the index being unlocked.
-            CoinsSpent -= count * 100;
+            CoinsSpent -= (count * 100);
             PrizeAndCoinManager.instance.TotalCoins = CoinsSpent;
             PlayerPrefs.SetInt("TotalCoins", CoinsSpent);
         }
